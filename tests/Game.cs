@@ -1,12 +1,11 @@
 using System.Diagnostics;
-using System.Text.RegularExpressions;
 
 /// <summary>The host started as a player starts it, in a folder of its own: lines typed at it, what it prints read back.</summary>
 public class Game
 {
 	public const string Throw = "swipe 50 100\nswipe 50 100\nswipe 50 100\nswipe 50 100\nswipe 50 100";
 	readonly string folder = Directory.CreateTempSubdirectory().FullName;
-	public string Platform = "", Setting = "NONE=";
+	public string Platform = "", Setting;
 
 	public Game(params string[] prefs)
 	{
@@ -20,7 +19,8 @@ public class Game
 		{
 			WorkingDirectory = folder, RedirectStandardInput = true, RedirectStandardOutput = true
 		};
-		start.Environment[Setting.Split('=')[0]] = Setting.Split('=')[1];
+		if (Setting != null)
+			start.Environment[Setting.Split('=')[0]] = Setting.Split('=')[1];
 		using var host = Process.Start(start)!;
 		host.StandardInput.Write(string.Join("\n", lines));
 		host.StandardInput.Close();
@@ -31,5 +31,7 @@ public class Game
 
 	public int Pref(string key) => int.Parse(File.ReadAllLines(Path.Combine(folder, "PlayerPrefs.txt")).Single(line => line.StartsWith(key + "="))[(key.Length + 1)..]);
 
-	public static int Count(IEnumerable<string> output, string text) => Regex.Matches(string.Concat(output), Regex.Escape(text)).Count;
+	public static int Count(IEnumerable<string> output, string text) => string.Concat(output).Split(text).Length - 1;
+
+	public static string[] Repeat(int times, params string[] lines) => Enumerable.Repeat(lines, times).SelectMany(line => line).ToArray();
 }

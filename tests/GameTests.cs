@@ -2,12 +2,10 @@ using Xunit;
 
 public class GameTests
 {
-	static string[] Lines(int times, params string[] lines) => Enumerable.Repeat(lines, times).SelectMany(l => l).ToArray();
-
 	[Fact]
 	public void FourGoodSamplesThenTheNextMoveThrowsByTheirSummedSpeed()
 	{
-		var screens = new Game("RunOnce=1").Play(Lines(1, "press PlayButton", "press EasyButton", Game.Throw, "wait 0.02", "swipe 50 100", "wait 1"));
+		var screens = new Game("RunOnce=1").Play("press PlayButton", "press EasyButton", Game.Throw, "wait 0.02", "swipe 50 100", "wait 1");
 		Assert.Contains("THROWS: 0\n   ball at (-3.80, 1.66, 0.00)", screens[7]);
 		Assert.Contains("THROWS: 1\n   ball at (-3.80, 1.66, 0.00)", screens[8]);
 		Assert.Contains("THROWS: 1\n   ball at (-3.91, 1.83, 0.02)", screens[9]);
@@ -37,7 +35,7 @@ public class GameTests
 	[Fact]
 	public void TheFloorPutsTheBallBackThreeSecondsLaterAndEveryFifthResetShowsAnAd()
 	{
-		var screens = new Game("RunOnce=1").Play(Lines(5, Game.Throw, "hit Finish", "wait 2.9", "wait 0.2").Prepend("press EasyButton").Prepend("press PlayButton").ToArray());
+		var screens = new Game("RunOnce=1").Play(["press PlayButton", "press EasyButton", .. Game.Repeat(5, Game.Throw, "hit Finish", "wait 2.9", "wait 0.2")]);
 		Assert.DoesNotContain("ball at (-3.80, 1.66, 0.00)", screens[^2]);
 		Assert.Contains("THROWS: 5\n   ball at (-3.80, 1.66, 0.00)", screens[^1]);
 		Assert.Equal(5, Game.Count(screens, "[sound] bounce"));
@@ -48,7 +46,7 @@ public class GameTests
 	public void TheHoopScoresSavesTheBestAndOffersTheShareOncePastTen()
 	{
 		var game = new Game("RunOnce=1", "Sound=1", "Easy=5");
-		var screens = game.Play(Lines(10, "hoop").Prepend("press EasyButton").Prepend("press PlayButton").Concat(["hoop", "press FBClose", "hoop", "press ExitButton"]).ToArray());
+		var screens = game.Play(["press PlayButton", "press EasyButton", .. Game.Repeat(10, "hoop"), "hoop", "press FBClose", "hoop", "press ExitButton"]);
 		Assert.DoesNotContain("SharePrompt", screens[13]);
 		Assert.Contains("SharePrompt", screens[14]);
 		Assert.Contains("SCORE: 11", screens[14]);
@@ -61,17 +59,17 @@ public class GameTests
 	public void TheShareIsNotOfferedWithoutAnEarlierBest()
 	{
 		var game = new Game("RunOnce=1", "Easy=0");
-		Assert.Equal(0, Game.Count(game.Play(Lines(11, "hoop").Prepend("press EasyButton").Prepend("press PlayButton").ToArray()), "SharePrompt"));
+		Assert.Equal(0, Game.Count(game.Play(["press PlayButton", "press EasyButton", .. Game.Repeat(11, "hoop")]), "SharePrompt"));
 		Assert.Equal(11, game.Pref("Easy"));
 	}
 
 	[Theory]
-	[InlineData("NONE=", 1)]
+	[InlineData(null, 1)]
 	[InlineData("FB_REFUSE_LOGIN=1", 0)]
 	public void TheGamesSharePostsTheBestNamingTheHarderModeOnATie(string setting, int posts)
 	{
 		var game = new Game("RunOnce=1", "Easy=12", "Hard=5") { Setting = setting };
-		var screens = game.Play(Lines(12, "hoop").Prepend("press HardButton").Prepend("press PlayButton").Append("press FBShare").ToArray());
+		var screens = game.Play(["press PlayButton", "press HardButton", .. Game.Repeat(12, "hoop"), "press FBShare"]);
 		Assert.Contains("SharePrompt", screens[^2]);
 		Assert.Equal(posts, Game.Count(screens, "[feed dialog, time scale 0] Check out my Basket Ball Shooter Pro score of 12! | My highest Basket Ball Shooter Pro score is 12 on HARD mode."));
 		Assert.DoesNotContain("SharePrompt", screens[^1]);

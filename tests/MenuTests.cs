@@ -64,7 +64,7 @@ public class MenuTests
 	}
 
 	[Theory]
-	[InlineData("NONE=", 1)]
+	[InlineData(null, 1)]
 	[InlineData("FB_REFUSE_LOGIN=1", 0)]
 	public void MainMenuSharePostsTheBestWhileTimeStopsAndComesBack(string setting, int posts)
 	{
