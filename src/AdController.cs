@@ -22,9 +22,11 @@ public class AdController : MonoBehaviour
 	
 	/// <summary>
 	/// Only Android and iOS get an ad; elsewhere interstitial stays null and DisplayAd does
-	/// nothing.
+	/// nothing. An earlier ad is destroyed before its replacement is made.
 	/// </summary>
 	void GenerateAd(){
+		if (interstitial != null)
+			interstitial.Destroy ();
 		if (Application.platform == RuntimePlatform.Android) {
 			Debug.Log ("Generating Advert For Android");
 			interstitial = new InterstitialAd ("ANDROID_AD_UNIT_ID");

@@ -1,5 +1,6 @@
-// Stand-in for the Google Mobile Ads plug-in, an ad service: a load answers at once, and Show prints that the ad
-// shows, then closes it. A test that sets ADS_FAIL=N has the first N loads fail.
+// Stand-in for the Google Mobile Ads plug-in, an ad service: a load answers at once, Show prints that the ad
+// shows, then closes it, and Destroy prints that it is released. A test that sets ADS_FAIL=N has the first N loads
+// fail.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -48,6 +49,11 @@ namespace GoogleMobileAds.Api
 			Console.WriteLine("[ad] interstitial " + adUnitId + " shows");
 			loaded = false;
 			AdClosed(this, EventArgs.Empty);
+		}
+
+		public void Destroy()
+		{
+			Console.WriteLine("[ad] interstitial " + adUnitId + " destroyed");
 		}
 	}
 }
