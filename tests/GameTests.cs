@@ -39,7 +39,7 @@ public class GameTests
 		Assert.DoesNotContain("ball at (-3.80, 1.66, 0.00)", screens[^2]);
 		Assert.Contains("THROWS: 5\n   ball at (-3.80, 1.66, 0.00)", screens[^1]);
 		Assert.Equal(5, Game.Count(screens, "[sound] bounce"));
-		Assert.Equal(2, Game.Count(screens, "shows"));
+		Assert.Equal(2, Game.Count(screens, "_AD_UNIT_ID shows"));
 	}
 
 	[Fact]
@@ -84,8 +84,8 @@ public class GameTests
 	{
 		var screens = new Game("RunOnce=1") { Platform = platform }.Play("press PlayButton", "press EasyButton");
 		Assert.Equal(ads, Game.Count(screens, generating));
-		Assert.Equal(ads / 2, Game.Count(screens, "shows"));
-		Assert.Equal(ads / 2, Game.Count(screens, "destroyed"));
+		Assert.Equal(ads / 2, Game.Count(screens, "_AD_UNIT_ID shows"));
+		Assert.Equal(ads / 2, Game.Count(screens, "_AD_UNIT_ID destroyed"));
 		Assert.Equal(1, Game.Count(screens[^1..], "AdController"));
 	}
 
@@ -97,7 +97,7 @@ public class GameTests
 		Assert.Equal(1, Game.Count(screens[2..3], "Retrying Generate"));
 		Assert.Equal(1, Game.Count(screens[3..4], "Got Ad"));
 		Assert.Equal(2, Game.Count(screens, "Retrying Generate"));
-		Assert.Equal(2, Game.Count(screens, "destroyed"));
+		Assert.Equal(2, Game.Count(screens, "_AD_UNIT_ID destroyed"));
 	}
 
 	[Fact]
